@@ -16,6 +16,11 @@ public static class Host
     /// <summary>example LEVEL SCRIPT... [SCRIPT.FIELD=VALUE...], then one command a line on standard input.</summary>
     public static void Main(string[] args)
     {
+        if (args.Length == 0)
+        {
+            Console.WriteLine("usage: example LEVEL SCRIPT... [SCRIPT.FIELD=VALUE...], then commands on standard input");
+            return;
+        }
         bool quit = false;
         Application.quitting += () => quit = true;
         Build(args);
