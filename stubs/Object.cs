@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -62,14 +61,10 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        /// <summary>Calls that method, public or not, on each script of the object.</summary>
+        /// <summary>Calls that method, public or not, on each script of the object (none while it is hidden).</summary>
         public void SendMessage(string methodName)
         {
-            foreach (var script in components.OfType<MonoBehaviour>().ToList())
-            {
-                var method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (method != null) Player.Safely(() => method.Invoke(script, null));
-            }
+            foreach (var script in components.OfType<MonoBehaviour>().ToList()) Player.Call(script, methodName);
         }
     }
 

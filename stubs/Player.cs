@@ -49,8 +49,9 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Scripts() => Active().Select(o => o.GetComponent<MonoBehaviour>()).Where(s => s != null).ToList();
 
-        /// <summary>Skips a script whose object was destroyed or hidden earlier in the frame.</summary>
-        static void Call(MonoBehaviour script, string method)
+        /// <summary>Calls that method, public or not, on the script; skips a script whose object was
+        /// destroyed or hidden earlier in the frame.</summary>
+        internal static void Call(MonoBehaviour script, string method)
         {
             var body = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (body != null && script != null && script.gameObject.activeSelf) Safely(() => body.Invoke(script, null));
