@@ -156,7 +156,7 @@ public static class Host
                 break;
             case "touch":
                 if (!Point(name)) return;
-                Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
+                Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = Input.mousePosition } };
                 Frames(Step);
                 Input.touches = new Touch[0];
                 break;

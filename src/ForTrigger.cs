@@ -63,7 +63,7 @@ public class ForTrigger : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 RaycastHit2D ray = Physics2D.Raycast(Input.mousePosition, Vector2.zero,100);
-                if (ray.transform.name == "TrigrButton")
+                if (ray.transform != null && ray.transform.name == "TrigrButton")
                 {
                     if (tig == false)
                     {
@@ -95,8 +95,8 @@ public class ForTrigger : MonoBehaviour
                     }
                 }
                 tig = false;
-                // At 7 no more shots fire, and the reload prompt is shown when the click source is
-                // idle.
+                // At 7 no more shots fire, the reload prompt is shown, and the click plays when its
+                // source is idle.
                 if (a == 7)
                 {
                     if (ttt < 1)
@@ -105,8 +105,8 @@ public class ForTrigger : MonoBehaviour
                         {
                             ttt = 0.1f;
                             trg_click.GetComponent<AudioSource>().PlayOneShot(click);
-                            reload.SetActive(true);
                         }
+                        reload.SetActive(true);
                     }
                 }
                 ttt -= Time.deltaTime;
@@ -117,7 +117,7 @@ public class ForTrigger : MonoBehaviour
             if (Input.GetMouseButton(0))
             {
                 RaycastHit2D ray = Physics2D.Raycast(Input.mousePosition, Vector2.zero, 100);
-                if (ray.transform.name == "TrigrButton")
+                if (ray.transform != null && ray.transform.name == "TrigrButton")
                 {
                     if (tig == false)
                     {
@@ -154,8 +154,8 @@ public class ForTrigger : MonoBehaviour
                         {
                             ttt = 0.1f;
                             trg_click.GetComponent<AudioSource>().PlayOneShot(click);
-                            reload.SetActive(true);
                         }
+                        reload.SetActive(true);
                     }
                 }
                 ttt -= Time.deltaTime;

@@ -22,7 +22,7 @@ public class RounderUp : MonoBehaviour {
     {
         
         screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, screenPoint.z));
+        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z));
 
 
     }
@@ -35,7 +35,7 @@ public class RounderUp : MonoBehaviour {
 
         {
             {
-                Vector3 currentScreenPoint = new Vector3(screenPoint.x, screenPoint.y, screenPoint.z);
+                Vector3 currentScreenPoint = new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z);
                 Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
                 transform.position = currentPosition;
 

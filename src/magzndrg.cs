@@ -29,7 +29,7 @@ public class magzndrg : MonoBehaviour {
     {
 
         screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, screenPoint.z));
+        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z));
 
 
     }
@@ -40,7 +40,7 @@ public class magzndrg : MonoBehaviour {
 
         {
             {
-                Vector3 currentScreenPoint = new Vector3(screenPoint.x, screenPoint.y, screenPoint.z);
+                Vector3 currentScreenPoint = new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z);
                 Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
                 transform.position = currentPosition;
                 

@@ -113,6 +113,7 @@ namespace UnityEngine
     public struct Touch
     {
         public TouchPhase phase;
+        public Vector2 position;
     }
 
     /// <summary>The host sets the pointer, the button, the key and the touches before each frame.</summary>

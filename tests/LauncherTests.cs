@@ -33,10 +33,14 @@ public class LauncherTests
     }
 
     [Fact]
-    public void SixShooterDragBelowMaxpositionDoesNothing()
+    public void SixShooterDragsFollowThePointerAndActOnlyAboveMaxposition()
     {
-        var steps = Run("SixShooter BulletRounder SixShooterTrigger magzndrg RounderUp magzndrg.maxposition=5", "drag magzndrg 20");
+        var steps = Run("SixShooter BulletRounder SixShooterTrigger magzndrg RounderUp magzndrg.maxposition=30 RounderUp.maxposition=30",
+            "drag magzndrg 20", "drag magzndrg 20", "drag RounderUp 20", "drag RounderUp 20");
         Assert.DoesNotContain("plays", steps[1]);
+        Assert.Contains("magzndrg plays BulletRounder", steps[2]);
+        Assert.DoesNotContain("plays", steps[3]);
+        Assert.Contains("rounder plays BulletRounderIn", steps[4]);
     }
 
     [Fact]

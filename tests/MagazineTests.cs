@@ -48,6 +48,17 @@ public class MagazineTests
         Assert.Contains("reload shown", steps[2]);
     }
 
+    [Theory]
+    [InlineData(Pistol, "click ForTrigger")]
+    [InlineData("Uzi ForTrigger", "hold ForTrigger 0.1")]
+    public void PressAwayFromTheTriggerButtonClicksWithoutFiring(string scene, string press)
+    {
+        var steps = Run(scene, "press ForTrigger.MagzinDown", "wait 0.3", press);
+        Assert.Contains("trg_click sounds click", steps[3]);
+        Assert.DoesNotContain("Exception", steps[3]);
+        Assert.DoesNotContain("trig plays fire", steps[3]);
+    }
+
     [Fact]
     public void ZoomSwapsButtonsAndMovesTheCamera()
     {
