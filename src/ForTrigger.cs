@@ -18,7 +18,7 @@ public class ForTrigger : MonoBehaviour
     public AudioClip click2;
     public GameObject trg_click;
     float DelayTime = 0.0f;
-    float ttt;
+    float emptyClickTimer;
     public bool tig;
     public GameObject FireEffect;
     public bool isPressed = false;
@@ -26,7 +26,7 @@ public class ForTrigger : MonoBehaviour
     void Start()
     {
         FireEffect.SetActive(false);
-        ttt = 0.1f;
+        emptyClickTimer = 0.1f;
         // Levels not listed keep a at its Inspector value.
         if (Application.loadedLevelName == "Final-Sniper")
         {
@@ -62,8 +62,8 @@ public class ForTrigger : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                RaycastHit2D ray = Physics2D.Raycast(Input.mousePosition, Vector2.zero,100);
-                if (ray.transform != null && ray.transform.name == "TrigrButton")
+                RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition, Vector2.zero,100);
+                if (hit.transform != null && hit.transform.name == "TrigrButton")
                 {
                     if (tig == false)
                     {
@@ -99,25 +99,25 @@ public class ForTrigger : MonoBehaviour
                 // source is idle.
                 if (a == 7)
                 {
-                    if (ttt < 1)
+                    if (emptyClickTimer < 1)
                     {
                         if (!trg_click.GetComponent<AudioSource>().isPlaying)
                         {
-                            ttt = 0.1f;
+                            emptyClickTimer = 0.1f;
                             trg_click.GetComponent<AudioSource>().PlayOneShot(click);
                         }
                         reload.SetActive(true);
                     }
                 }
-                ttt -= Time.deltaTime;
+                emptyClickTimer -= Time.deltaTime;
             }
         }
         else
         {
             if (Input.GetMouseButton(0))
             {
-                RaycastHit2D ray = Physics2D.Raycast(Input.mousePosition, Vector2.zero, 100);
-                if (ray.transform != null && ray.transform.name == "TrigrButton")
+                RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition, Vector2.zero, 100);
+                if (hit.transform != null && hit.transform.name == "TrigrButton")
                 {
                     if (tig == false)
                     {
@@ -148,17 +148,17 @@ public class ForTrigger : MonoBehaviour
                 tig = false;
                 if (a == 7)
                 {
-                    if (ttt < 1)
+                    if (emptyClickTimer < 1)
                     {
                         if (!trg_click.GetComponent<AudioSource>().isPlaying)
                         {
-                            ttt = 0.1f;
+                            emptyClickTimer = 0.1f;
                             trg_click.GetComponent<AudioSource>().PlayOneShot(click);
                         }
                         reload.SetActive(true);
                     }
                 }
-                ttt -= Time.deltaTime;
+                emptyClickTimer -= Time.deltaTime;
             }
         }
     }
