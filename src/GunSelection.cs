@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GunSelection : MonoBehaviour {
 	public GameObject[] guns;
-	private int i = 0;
+	private int current = 0;
 	public GameObject next;
 	public GameObject pre;
 	public GameObject[] buttons;
@@ -18,43 +18,43 @@ public class GunSelection : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// guns and buttons need an entry for every index reached. From i = 0, Next shows entry 1 and
+	/// guns and buttons need an entry for every index reached. From current = 0, Next shows entry 1 and
 	/// hides button 0.
 	/// </summary>
 	public void Next(){
 		
-		i++;
-		if (i > 2) {
+		current++;
+		if (current > 2) {
 			pre.SetActive (false);
-		} else if(i < 0) {
-			i = 0;
+		} else if(current < 0) {
+			current = 0;
 		}
-		guns [i].SetActive (true);
-		buttons [i].SetActive (true);
-		buttons [i - 1].SetActive (false);
+		guns [current].SetActive (true);
+		buttons [current].SetActive (true);
+		buttons [current - 1].SetActive (false);
 		next.SetActive (true);
-		HideAll (i);
+		HideOthers (current);
 	}
 	public void Pre(){
 		
-		i --;
-		if (i < 1) {
+		current --;
+		if (current < 1) {
 			next.SetActive (false);
 		}
-		guns [i].SetActive (true);
-		buttons[i].SetActive (true);
-		buttons [i+1].SetActive (false);
+		guns [current].SetActive (true);
+		buttons[current].SetActive (true);
+		buttons [current+1].SetActive (false);
 
-		HideAll (i);
+		HideOthers (current);
 		pre.SetActive (true);
 	}
 	/// <summary>
-	/// Leaves only guns[a] active and turns off every other gun.
+	/// Leaves only guns[shown] active and turns off every other gun.
 	/// </summary>
-	void HideAll(int a){
+	void HideOthers(int shown){
 		
 		for (int j = 0; j < guns.Length; j++) {
-			if (j != a)
+			if (j != shown)
 				guns [j].SetActive (false);
 		}
 	}
