@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class handmovement : MonoBehaviour {
 	public Animator hand ;
-    int a;
+    int step;
 
 	// Use this for initialization
 	void Start () {
@@ -15,26 +15,26 @@ public class handmovement : MonoBehaviour {
 	}
 	public void ForHand()
 	{
-        a++;
+        step++;
         if (Application.loadedLevelName == "HintSixShooter")
 		{
 
-            if (a == 1)
+            if (step == 1)
             {
                 hand.Play("loder");
             }
-            if (a == 2)
+            if (step == 2)
             {
                 hand.Play("loderIn");
             }
-			if(a==3)
+			if(step==3)
 			{
 				hand.Play("lock");
 			}
-			if(a==4)
+			if(step==4)
 			{
 				hand.Play("fire");
-                a = 0;
+                step = 0;
             }
             
            
@@ -42,77 +42,77 @@ public class handmovement : MonoBehaviour {
 		}
 		else if(Application.loadedLevelName ==  "HintVolcanic")
 		{
-            if (a == 1)
+            if (step == 1)
             {
                 hand.Play("bullet");
             }
-            if (a == 2)
+            if (step == 2)
             {
                 hand.Play("unlock");
             }
 
-            if(a==3)
+            if(step==3)
 			{
 				hand.Play("tigger");
-                a = 0;
+                step = 0;
 
             }
             
 		}
 		else if(Application.loadedLevelName ==  "HintdoubleNali")
 		{
-            if (a == 1)
+            if (step == 1)
             {
                 hand.Play("bullet");
             }
-            if (a == 2)
+            if (step == 2)
             {
                 hand.Play("bulletIn");
             }
-            if(a == 3)
+            if(step == 3)
 			{
 				hand.Play("loderBand");
 			}
-			if(a == 4)
+			if(step == 4)
 			{
 				hand.Play("trigger");
-                a = 0;
+                step = 0;
 			}
 		}
 		else if(Application.loadedLevelName ==  "HintSingleNali")
 		{
-            if (a == 1)
+            if (step == 1)
             {
                 hand.Play("loading");
             }
-            if (a == 2)
+            if (step == 2)
             {
                 hand.Play("bulletIn");
             }
-            if (a == 3)
+            if (step == 3)
             {
                 hand.Play("loadingOut");
             }
-            if(a==4)
+            if(step==4)
 			{	
 				hand.Play("Ghora");
 			}
-			if(a==5)
+			if(step==5)
 			{
 				hand.Play("fire");
-                a = 0;
+                step = 0;
             }
 		}
 		else if(Application.loadedLevelName ==  "HintBomb")
 		{
-            if (a == 1)
+            if (step == 1)
             {
                  hand.Play ("unlockPin");
             }
-            if (a == 2)
+            if (step == 2)
             {
                 hand.Play("explosion");
-                a = 0;
+                step = 0;
             }
                 
 		}
