@@ -8,9 +8,9 @@ public class LevelManager : MonoBehaviour {
 	
 	}
 	
-	public void LoadLevel(int a)
+	public void LoadLevel(int index)
 	{
-		Application.LoadLevel(a)	;
+		Application.LoadLevel(index)	;
 	}
 	public void back(){
 		Application.LoadLevel ("levelSelection");

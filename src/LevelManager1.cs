@@ -7,9 +7,9 @@ public class LevelManager1 : MonoBehaviour {
       AdsTest._ShowAdmobIntertitial();
 	}
 	
-	public void LoadLevel(int a)
+	public void LoadLevel(int index)
 	{
-		Application.LoadLevel(a)	;
+		Application.LoadLevel(index)	;
 	}
 	public void back(){
 		Application.LoadLevel ("levelSelection");
