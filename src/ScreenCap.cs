@@ -11,7 +11,7 @@ public class ScreenCap : MonoBehaviour {
 	void Update () {
 	if(Input.GetKeyDown (KeyCode.Return))
 		{
-			Application.CaptureScreenshot("transport"+PlayerPrefs.GetInt (("Screen"))+".png",3);
+			Application.CaptureScreenshot("transport"+PlayerPrefs.GetInt ("Screen")+".png",3);
             PlayerPrefs.SetInt("Screen", PlayerPrefs.GetInt("Screen") + 1);
     }
 }
