@@ -33,19 +33,15 @@ public class RounderUp : MonoBehaviour {
         
         
 
-        {
-            {
-                Vector3 currentScreenPoint = new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z);
-                Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
-                transform.position = currentPosition;
+        Vector3 currentScreenPoint = new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
+        transform.position = currentPosition;
 
-                if (gameObject.transform.position.y >= maxposition && MD.c==true)
-                {
-                    BR.RounderAnimation();
-                    Debug.Log("RounderAnimation()");
-                    MD.c = false;
-                }
-            }
+        if (gameObject.transform.position.y >= maxposition && MD.c==true)
+        {
+            BR.RounderAnimation();
+            Debug.Log("RounderAnimation()");
+            MD.c = false;
         }
 
     }

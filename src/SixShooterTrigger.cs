@@ -26,25 +26,23 @@ public class SixShooterTrigger : MonoBehaviour {
 
         if (Input.GetMouseButtonDown(0))
         {
+            RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition, Vector2.zero, 100f);
+            if (hit.transform != null && hit.transform.name == "TrigrButton")
             {
-                RaycastHit2D hit = Physics2D.Raycast(Input.mousePosition, Vector2.zero, 100f);
-                if (hit.transform != null && hit.transform.name == "TrigrButton")
+                Debug.Log("triggerButton");
+                if (BR.reload == true && BR.i <= 6 && BR.i > 0 && BR.lod==true)
                 {
-                    Debug.Log("triggerButton");
-                    if (BR.reload == true && BR.i <= 6 && BR.i > 0 && BR.lod==true)
-                    {
-                        triger.Play("fire");
-                        shootSound.GetComponent<AudioSource>().PlayOneShot(shoot);
-                        new WaitForSeconds(1.0f);
-                        BulletFallSound.GetComponent<AudioSource>().PlayOneShot(BulletSound);
-                        BR.i--;
-                    }
-                    else if (BR.reload == true && BR.i == 0)
-                    {
-                        BR.loder.Play("loderClose");
-                        reload.SetActive(true);
-                        ClickSound.GetComponent<AudioSource>().PlayOneShot(click);
-                    }
+                    triger.Play("fire");
+                    shootSound.GetComponent<AudioSource>().PlayOneShot(shoot);
+                    new WaitForSeconds(1.0f);
+                    BulletFallSound.GetComponent<AudioSource>().PlayOneShot(BulletSound);
+                    BR.i--;
+                }
+                else if (BR.reload == true && BR.i == 0)
+                {
+                    BR.loder.Play("loderClose");
+                    reload.SetActive(true);
+                    ClickSound.GetComponent<AudioSource>().PlayOneShot(click);
                 }
             }
         }

@@ -40,24 +40,20 @@ public class bombDrag : MonoBehaviour
 
 
 
+        Vector3 currentScreenPoint = new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
+        transform.position = currentPosition;
+
+        if (gameObject.transform.position.y >= maxposition )
         {
+       
+
+            if (gameObject.transform.position.y <= 0f)
             {
-                Vector3 currentScreenPoint = new Vector3(screenPoint.x, Input.mousePosition.y, screenPoint.z);
-                Vector3 currentPosition = Camera.main.ScreenToWorldPoint(currentScreenPoint) + offset;
-                transform.position = currentPosition;
-
-                if (gameObject.transform.position.y >= maxposition )
-                {
-               
-
-                    if (gameObject.transform.position.y <= 0f)
-                    {
-                     
-                        Debug.Log("pin");               
-                    }
-
-                }
+             
+                Debug.Log("pin");               
             }
+
         }
 
     }
